@@ -112,6 +112,15 @@ namespace Tests
                 .Invoke(MainFrame.Instance, new object[] { null, e ?? EventArgs.Empty });
         }
 
+        /// <summary>
+        /// Clicks a menu item or tool button of the main window, then lets the program go idle.
+        /// </summary>
+        public static void Click(string name)
+        {
+            Field<ToolStripItem>(name).PerformClick();
+            Application.RaiseIdle(EventArgs.Empty);
+        }
+
         public static T Field<T>(string name)
         {
             return (T)typeof(MainFrame).GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(MainFrame.Instance);

@@ -93,6 +93,7 @@ namespace CaltaTor.MicomTool.RfpSetup
             }
 
             Setup.bWorkThread = true;
+            Setup.fpConf.PropertyHolder.GetBrowsePropertyOther();
             Setup.Output(name + " started.");
             Progress(0, name);
             bool result;
