@@ -508,7 +508,7 @@ namespace CaltaTor.MicomTool
             Setup.workspace.ProgramNum = nProgramNum;
             Setup.workspace.ActiveProgramId = nActiveProgramId;
             Setup.workspace.project[Setup.workspace.activeProjectId].IsUserBoot = isUserBoot;
-            this.treeViewProject.Nodes.Remove(delNode);
+            delNode.Remove();
         }
         
         private void selectAProgramFileToolStripMenuItem_Click(object sender, EventArgs e)
@@ -953,7 +953,7 @@ namespace CaltaTor.MicomTool
             Setup.workspace.project = projects;
             Setup.workspace.projectNum = nProjectNum;
             Setup.workspace.activeProjectId = nActiveProjectId;
-            this.treeViewProject.Nodes.Remove(delNode);
+            delNode.Remove();
         }
 
         private void userDataAreaToolStripMenuItem_Click(object sender, EventArgs e)

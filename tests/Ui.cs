@@ -30,6 +30,8 @@ namespace Tests
         public static DialogResult Answer = DialogResult.OK;
         /// <summary>Drives the dialogs (other than message boxes) that the test opens.</summary>
         public static Action<Form> OnDialog;
+        private static bool isDialogBusy;
+        private static Exception dialogError;
 
         static Ui()
         {
@@ -57,6 +59,7 @@ namespace Tests
                 {
                     error = ex;
                 }
+                error = error ?? dialogError;
                 timer.Stop();
                 Setup.isNotsaveProject = true;
                 MainFrame.Instance.Dispose();
@@ -65,6 +68,8 @@ namespace Tests
             Messages = new List<string>();
             Answer = DialogResult.OK;
             OnDialog = null;
+            isDialogBusy = false;
+            dialogError = null;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             thread.Join();
@@ -76,18 +81,53 @@ namespace Tests
 
         private static void AnswerDialogs()
         {
-            foreach (Form form in new ArrayList(Application.OpenForms))
+            ArrayList forms = new ArrayList(Application.OpenForms);
+            foreach (Form form in forms)
             {
-                if (form.GetType().Name == "MessageBoxForm" && form.Visible)
+                if (form.GetType().Name == "MessageBoxForm")
                 {
-                    Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-                    form.DialogResult = Answer;
-                }
-                else if (form.Modal && form.Visible && OnDialog != null)
-                {
-                    OnDialog(form);
+                    if (form.Visible && form.DialogResult == DialogResult.None)
+                    {
+                        Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+                        form.DialogResult = Answer;
+                    }
+                    return;
                 }
             }
+            foreach (Form form in forms)
+            {
+                if (form.Modal && form.Visible && OnDialog != null && !isDialogBusy)
+                {
+                    // Run after this tick, so that a dialog the answer opens gets ticks of its own.
+                    isDialogBusy = true;
+                    form.BeginInvoke(new Action(() =>
+                    {
+                        try
+                        {
+                            OnDialog(form);
+                        }
+                        catch (Exception ex)
+                        {
+                            dialogError = ex;
+                        }
+                        isDialogBusy = false;
+                    }));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Answers an open or save file dialog with a path, or cancels it for null.
+        /// </summary>
+        public static void ChooseFile(Form form, string path)
+        {
+            if (path == null)
+            {
+                form.DialogResult = DialogResult.Cancel;
+                return;
+            }
+            form.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            form.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
         }
 
         /// <summary>
