@@ -767,7 +767,7 @@ namespace CaltaTor.MicomTool
                 Size propertySize = tabControlProperty.Size;
                 // The height excludes the tab header strip. A control 400 high with 22-pixel tabs
                 // gives 378.
-                MainFrame.dllReSizeRtPropertyControl(propertySize.Width, tabControlProperty.Size.Height - tabControlProperty.ItemSize.Height);
+                MainFrame.dllReSizeRtPropertyControl(tabControlProperty.Size.Height - tabControlProperty.ItemSize.Height, propertySize.Width);
             }
         }
 

@@ -35,6 +35,7 @@ namespace Tests
 
         static Ui()
         {
+            Directory.CreateDirectory(Root);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, "config"));
         }
 
