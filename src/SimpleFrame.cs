@@ -185,7 +185,7 @@ namespace CaltaTor.MicomTool
 
         public void selectAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Setup.outputBox.SelectAll();
+            Setup.outputBox.Select(0, Setup.outputBox.TextLength);
         }
 
         public void clearToolStripMenuItem_Click(object sender, EventArgs e)
