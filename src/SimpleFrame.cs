@@ -121,6 +121,7 @@ namespace CaltaTor.MicomTool
                 string name = dialog.textBoxName.Text.Trim();
                 string device = (string)dialog.comboBoxDevice.SelectedItem;
                 string projectPath = Path.Combine(folder, name + ".rpj");
+                string wksPath = Path.Combine(folder, name + ".rws");
                 try
                 {
                     Directory.CreateDirectory(folder);
@@ -132,7 +133,6 @@ namespace CaltaTor.MicomTool
                         Setup.treeView.Nodes[0].Nodes.Add(Setup.NewProjectNode(project, false));
                         return;
                     }
-                    string wksPath = Path.Combine(folder, name + ".rws");
                     Setup.SaveWorkspace(true);
                     Setup.CreateWorkspace(wksPath, projectPath, device);
                 }
@@ -141,7 +141,7 @@ namespace CaltaTor.MicomTool
                     MessageBoxShow(ex.Message, FlashMessageResources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                if (!WelcomeDialog.Instance.StartWorkspace(Path.Combine(folder, name + ".rws")))
+                if (!WelcomeDialog.Instance.StartWorkspace(wksPath))
                 {
                     Setup.isNotsaveProject = true;
                     Application.Exit();

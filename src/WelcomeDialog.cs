@@ -60,7 +60,6 @@ namespace CaltaTor.MicomTool
                     FlashMessageResources.Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
-            MenuControl.Disconnect();
             Setup.workspace = workspace;
             Setup.rwsPath = path;
             Setup.IsBasicMode = isBasicMode;

@@ -206,7 +206,6 @@ namespace CaltaTor.MicomTool.RfpSetup
             {
                 return;
             }
-            holder.GetBrowsePropertyOther();
             holder.Other.UniqueCodeValue = (Convert.ToUInt32(holder.Other.UniqueCodeValue, 16) + 1).ToString("X8");
             CommandProcessor.UpdateSharedProperties();
             holder.SetBrowsePropertyOther();

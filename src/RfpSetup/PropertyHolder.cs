@@ -91,36 +91,45 @@ namespace CaltaTor.MicomTool.RfpSetup
         public Dictionary<string, string> GetSettings()
         {
             Dictionary<string, string> settings = new Dictionary<string, string>();
-            foreach (object part in new object[] { Basic, Other })
+            foreach (KeyValuePair<object, PropertyDescriptor> setting in StoredSettings())
             {
-                foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(part))
-                {
-                    if (!pd.IsReadOnly)
-                    {
-                        settings[pd.Name] = pd.Converter.ConvertToInvariantString(pd.GetValue(part));
-                    }
-                }
+                settings[setting.Value.Name] = setting.Value.Converter.ConvertToInvariantString(setting.Value.GetValue(setting.Key));
             }
             return settings;
         }
 
         public void SetSettings(Dictionary<string, string> settings)
         {
+            foreach (KeyValuePair<object, PropertyDescriptor> setting in StoredSettings())
+            {
+                PropertyDescriptor pd = setting.Value;
+                string value;
+                if (settings.TryGetValue(pd.Name, out value))
+                {
+                    try
+                    {
+                        pd.SetValue(setting.Key, pd.Converter.ConvertFromInvariantString(value));
+                    }
+                    catch (Exception)
+                    {
+                        Setup.Output("Setting " + pd.Name + " is not valid: " + value);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Every editable setting of the Basic and Other parts, with the part that holds it.
+        /// </summary>
+        private IEnumerable<KeyValuePair<object, PropertyDescriptor>> StoredSettings()
+        {
             foreach (object part in new object[] { Basic, Other })
             {
                 foreach (PropertyDescriptor pd in TypeDescriptor.GetProperties(part))
                 {
-                    string value;
-                    if (!pd.IsReadOnly && settings.TryGetValue(pd.Name, out value))
+                    if (!pd.IsReadOnly)
                     {
-                        try
-                        {
-                            pd.SetValue(part, pd.Converter.ConvertFromInvariantString(value));
-                        }
-                        catch (Exception)
-                        {
-                            Setup.Output("Setting " + pd.Name + " is not valid: " + value);
-                        }
+                        yield return new KeyValuePair<object, PropertyDescriptor>(part, pd);
                     }
                 }
             }

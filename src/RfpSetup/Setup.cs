@@ -242,12 +242,12 @@ namespace CaltaTor.MicomTool.RfpSetup
                 return false;
             }
             byte[] data = { (byte)(value >> 24), (byte)(value >> 16), (byte)(value >> 8), (byte)value };
-            bool isIntelHex = File.ReadAllText(holder.HexaFileName).TrimStart().StartsWith(":");
+            List<string> lines = new List<string>(File.ReadAllLines(holder.HexaFileName));
+            bool isIntelHex = string.Concat(lines).TrimStart().StartsWith(":");
             string record = isIntelHex
                 ? Record(":", new byte[] { 2, 0, 0, 4, (byte)(address >> 24), (byte)(address >> 16) }, true) + Environment.NewLine
                   + Record(":", new byte[] { 4, (byte)(address >> 8), (byte)address, 0, data[0], data[1], data[2], data[3] }, true)
                 : Record("S3", new byte[] { 9, (byte)(address >> 24), (byte)(address >> 16), (byte)(address >> 8), (byte)address, data[0], data[1], data[2], data[3] }, false);
-            List<string> lines = new List<string>(File.ReadAllLines(holder.HexaFileName));
             int end = lines.FindIndex(l => isIntelHex ? (l.Trim().Length >= 9 && l.Trim().Substring(7, 2) == "01") : (l.StartsWith("S7") || l.StartsWith("S8") || l.StartsWith("S9")));
             lines.Insert((end < 0) ? lines.Count : end, record);
             ucpHexaFile = Path.Combine(Path.GetTempPath(), "ucp_" + Path.GetFileName(holder.HexaFileName));

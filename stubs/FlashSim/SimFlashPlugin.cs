@@ -259,8 +259,10 @@ namespace CaltaTor.MicomTool.FlashSim
             foreach (KeyValuePair<uint, byte> b in data)
             {
                 int area, index;
-                Find(dev, b.Key, out area, out index);
-                dev.Memory[area][index] = isProgram ? b.Value : dev.Memory[area][index];
+                if (isProgram && Find(dev, b.Key, out area, out index))
+                {
+                    dev.Memory[area][index] = b.Value;
+                }
                 if (++done % 256 == 0)
                 {
                     progress(done * 100 / data.Count);
