@@ -227,9 +227,11 @@ namespace Tests
                 Open("SIM-RT", false);
                 Ui.OnDialog = form =>
                 {
-                    PropertyGrid grid = form.Controls.OfType<PropertyGrid>().Single();
-                    ((PropertyHolder)grid.SelectedObject).Other.OptionBytes = "00001111";
+                    // OK first: the dialog closes when the checks below fail too.
                     form.AcceptButton.PerformClick();
+                    PropertyGrid grid = form.Controls.OfType<PropertyGrid>().Single();
+                    Assert.NotNull(Ui.Row(grid, "Program File"));
+                    Ui.Row(grid, "Option Bytes (hex)").PropertyDescriptor.SetValue(Ui.Row(grid, "Other").Value, "00001111");
                 };
                 Ui.Click("advancedSettingsToolStripButton");
                 Assert.Equal("00001111", Setup.workspace.project[0].settings["OptionBytes"]);

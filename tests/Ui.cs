@@ -177,6 +177,24 @@ namespace Tests
             return node;
         }
 
+        /// <summary>
+        /// The row of a label in a property grid, expanded or not, or null.
+        /// </summary>
+        public static GridItem Row(PropertyGrid grid, string label)
+        {
+            GridItem root = grid.SelectedGridItem;
+            while (root != null && root.Parent != null)
+            {
+                root = root.Parent;
+            }
+            return (root == null) ? null : Rows(root).FirstOrDefault(r => r.Label == label);
+        }
+
+        private static IEnumerable<GridItem> Rows(GridItem item)
+        {
+            return new[] { item }.Concat(item.GridItems.Cast<GridItem>().SelectMany(Rows));
+        }
+
         public static string Output
         {
             get { return MainFrame.Instance.richTextBoxOutput.Text; }

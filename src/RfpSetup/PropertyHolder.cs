@@ -22,10 +22,8 @@ namespace CaltaTor.MicomTool.RfpSetup
     {
         private OtherProperty browseOther;
 
-        [Category("Basic")]
         public BasicProperty Basic { get; set; } = new BasicProperty();
 
-        [Category("Other")]
         public OtherProperty Other { get; set; } = new OtherProperty();
 
         [Browsable(false)]
