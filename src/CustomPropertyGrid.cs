@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace CaltaTor.MicomTool
 {
     // カスタムプロパティグリッド
-    public class CustomPropertyGrid : PropertyGrid
+    public class CustomPropertyGrid : RowKeepingPropertyGrid
     {
         const int WM_LBUTTONDOWN = 0x0201; // Left Mouse Button Down
         const int WM_INITMENUPOPUP = 0x0117; // ContextMenu

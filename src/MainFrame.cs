@@ -1346,7 +1346,7 @@ namespace CaltaTor.MicomTool
             this.treeView1 = new System.Windows.Forms.TreeView();
             this.tabControlProperty = new System.Windows.Forms.TabControl();
             this.tabPageBasicSetting = new System.Windows.Forms.TabPage();
-            this.propertyGridFullStandard = new System.Windows.Forms.PropertyGrid();
+            this.propertyGridFullStandard = new RowKeepingPropertyGrid();
             this.contextMenuStripProperty = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.tabPageOtherSetting = new System.Windows.Forms.TabPage();
             this.propertyGridFullCustom = new CustomPropertyGrid();

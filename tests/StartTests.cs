@@ -79,9 +79,9 @@ namespace Tests
                 Assert.True(Ui.Start(wks));
                 MainFrame m = MainFrame.Instance;
                 m.tabControlProperty.SelectedIndex = 1;
-                ((OtherProperty)m.propertyGridFullCustom.SelectedObject).ReadFile = "read.mot";
+                Ui.Edit(m.propertyGridFullCustom, "Read File", "read.mot");
                 m.tabControlProperty.SelectedIndex = 0;
-                ((BasicProperty)m.propertyGridFullStandard.SelectedObject).OffsetValue = "-10";
+                Ui.Edit(m.propertyGridFullStandard, "Offset (hex)", "-10");
                 Assert.Equal("read.mot", Setup.fpConf.PropertyHolder.Other.ReadFile);
                 m.Close();
                 string rpj = File.ReadAllText(Path.Combine(dir, "p0.rpj"));

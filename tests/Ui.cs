@@ -195,6 +195,17 @@ namespace Tests
             return new[] { item }.Concat(item.GridItems.Cast<GridItem>().SelectMany(Rows));
         }
 
+        /// <summary>
+        /// Picks the row of a label in a settings tab, as a click does, and enters the value in the row
+        /// that is then selected.
+        /// </summary>
+        public static void Edit(PropertyGrid grid, string label, string value)
+        {
+            grid.SelectedGridItem = Row(grid, label);
+            Xunit.Assert.Equal(label, grid.SelectedGridItem.Label);
+            grid.SelectedGridItem.PropertyDescriptor.SetValue(grid.SelectedObject, value);
+        }
+
         public static string Output
         {
             get { return MainFrame.Instance.richTextBoxOutput.Text; }
