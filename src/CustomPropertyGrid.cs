@@ -14,8 +14,8 @@ namespace CaltaTor.MicomTool
         }
 
         /// <summary>
-        /// While the right button is held, the mouse capture may be released so the grid does not
-        /// stay in the held-button state.
+        /// While the right button is held, the mouse capture is released once the mouse leaves the
+        /// client area, so the grid does not stay in the held-button state.
         /// </summary>
         protected override void OnMouseMove(MouseEventArgs me)
         {
@@ -23,7 +23,7 @@ namespace CaltaTor.MicomTool
             if (me.Button == System.Windows.Forms.MouseButtons.Right)
             {
                 if (!((0<=me.X) && (0<=me.Y) &&
-                    (this.ClientSize.Width < me.X) && (this.ClientSize.Height < me.Y))
+                    (me.X < this.ClientSize.Width) && (me.Y < this.ClientSize.Height))
                    )
                 {
                     // 右ボタンが押されたままの場合、押されていないように見せる
