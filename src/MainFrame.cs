@@ -113,9 +113,8 @@ namespace CaltaTor.MicomTool
             // file is chosen.
             if (Setup.IsRtDevice && !Setup.isBasicMode)
             {
-                // Indexes 2 and 3 belong to program and verify. Enabling is only adjusted where
-                // MenuControl marks the item valid.
-                if (MenuControl.IsMenuToolButtonValid[2])
+                // Enabling is only adjusted where MenuControl marks the item valid.
+                if (MenuControl.IsMenuToolButtonValid[(int)MenuControl.MenuId.MENU_PROGRAM])
                 {
                     if (string.IsNullOrEmpty(Setup.rtProgramFileUserData) && string.IsNullOrEmpty(Setup.rtProgramFileUserBoot))
                     {
@@ -128,7 +127,7 @@ namespace CaltaTor.MicomTool
                         programToolStripButton.Enabled = true;
                     }
                 }
-                if (MenuControl.IsMenuToolButtonValid[3])
+                if (MenuControl.IsMenuToolButtonValid[(int)MenuControl.MenuId.MENU_VERIFY])
                 {
                     if (string.IsNullOrEmpty(Setup.rtProgramFileUserData) && string.IsNullOrEmpty(Setup.rtProgramFileUserBoot))
                     {
