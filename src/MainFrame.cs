@@ -73,7 +73,7 @@ namespace CaltaTor.MicomTool
         public MainFrame()
         {
             InitializeComponent();
-            imageListTreeView.Images.Add(Resources.IconProject.ToString(), Resources.IconWorkspace);
+            imageListTreeView.Images.Add(Resources.IconWorkspace.ToString(), Resources.IconWorkspace);
             imageListTreeView.Images.Add(Resources.IconProject.ToString(), Resources.IconProject);
             imageListTreeView.Images.Add(Resources.IconFolderClose.ToString(), Resources.IconFolderClose);
             imageListTreeView.Images.Add(Resources.IconFolderOpen.ToString(), Resources.IconFolderOpen);
@@ -763,10 +763,9 @@ namespace CaltaTor.MicomTool
         {
             if (Setup.isRtDevice)
             {
-                Size propertySize = tabControlProperty.Size;
                 // The height excludes the tab header strip. A control 400 high with 22-pixel tabs
                 // gives 378.
-                MainFrame.dllReSizeRtPropertyControl(tabControlProperty.Size.Height - tabControlProperty.ItemSize.Height, propertySize.Width);
+                MainFrame.dllReSizeRtPropertyControl(tabControlProperty.Size.Height - tabControlProperty.ItemSize.Height, tabControlProperty.Size.Width);
             }
         }
 
@@ -962,9 +961,7 @@ namespace CaltaTor.MicomTool
                 return;
             }
             TreeNode selectedNode = this.treeViewProject.SelectedNode;
-            int nProgramID = 0;
-
-            nProgramID = Setup.workspace.GetProgramID(selectedNode.ToolTipText);
+            int nProgramID = Setup.workspace.GetProgramID(selectedNode.ToolTipText);
             // Only the user boot flag changes. When the file is the active program, the RT file
             // fields switch to user data as well.
             Setup.workspace.project[Setup.workspace.activeProjectId].IsUserBoot[nProgramID] = false;
@@ -984,9 +981,7 @@ namespace CaltaTor.MicomTool
                 return;
             }
             TreeNode selectedNode = this.treeViewProject.SelectedNode;
-            int nProgramID = 0;
-
-            nProgramID = Setup.workspace.GetProgramID(selectedNode.ToolTipText);
+            int nProgramID = Setup.workspace.GetProgramID(selectedNode.ToolTipText);
             Setup.workspace.project[Setup.workspace.activeProjectId].IsUserBoot[nProgramID] = true;
             selectedNode.Text = Path.GetFileName(Setup.workspace.ProgramFiles[nProgramID]);
             if (Setup.workspace.ActiveProgramId == nProgramID)
@@ -1090,8 +1085,7 @@ namespace CaltaTor.MicomTool
             sfd.Filter = FlashMessageResources.OpenDialogMergedFileFilter;
             if (sfd.ShowDialog() == DialogResult.OK)
             {
-                String[] loggingStr = new String[1];
-                loggingStr[0] = "";
+                string badFileName = "";
 
                 if (Setup.IsRtDevice == false)
                 {
@@ -1212,7 +1206,7 @@ namespace CaltaTor.MicomTool
                             if (bBadFile)
                             {
                                 res = ErrorMerge.Badfile;
-                                loggingStr[0] = node.ToolTipText;
+                                badFileName = node.ToolTipText;
                             }
                             else
                             {
@@ -1275,7 +1269,7 @@ namespace CaltaTor.MicomTool
                             break;
                     case ErrorMerge.Badfile:
                         SimpleFrame.Instance.MessageBoxShow(
-                            string.Format(FlashMessageResources.MergeFailedBadFile, loggingStr),
+                            string.Format(FlashMessageResources.MergeFailedBadFile, badFileName),
                             FlashMessageResources.Error + "(" + FlashMessageNumberResources.MergeFailedBadFile + ")",
                             MessageBoxButtons.OK,
                             MessageBoxIcon.Error);
@@ -1297,7 +1291,7 @@ namespace CaltaTor.MicomTool
                     case ErrorMerge.Savefile:
                         SimpleFrame.Instance.MessageBoxShow(
                             string.Format(FlashMessageResources.MergeFailedWriteFile, sfd.FileName),
-                            FlashMessageResources.Error + "(" + string.Format(FlashMessageNumberResources.MergeFailedWriteFile) + ")",
+                            FlashMessageResources.Error + "(" + FlashMessageNumberResources.MergeFailedWriteFile + ")",
                             MessageBoxButtons.OK,
                             MessageBoxIcon.Error);
                         break;
