@@ -34,8 +34,7 @@ namespace CaltaTor.MicomTool
                 else if (System.IO.Path.GetExtension(args[0]).Equals(".rsc", StringComparison.InvariantCultureIgnoreCase)) //.rsc
                 { // 1つ目のパラメータが.rscなら、.rscファイルのパスだとみなす。
                     // 機能 ： 排他や強制実行を犠牲に、GUI操作を自動操作可能とするスクリプトファイル指示
-                    System.IO.StreamReader sr = null;
-                    sr = new System.IO.StreamReader(args[0], System.Text.Encoding.Default);
+                    System.IO.StreamReader sr = new System.IO.StreamReader(args[0], System.Text.Encoding.Default);
                     try
                     {
                         string strLine;
@@ -58,7 +57,7 @@ namespace CaltaTor.MicomTool
                             if (0 < findindex1)
                             {
                                 int findindex2 = strLine.IndexOf('"', findindex1 + 1);
-                                char[] tmp = new char[1] { '"' };
+                                char[] quote = new char[1] { '"' };
                                 if(findindex2 > findindex1)
                                 {
                                     string strChange = strLine.Substring(findindex1, findindex2 + 1 - findindex1);
@@ -67,8 +66,8 @@ namespace CaltaTor.MicomTool
                                     // c:\my?log.txt, and the '?' is turned back into a space after
                                     // the split.
                                     strChange = strChange.Replace(' ', '?');
-                                    strChange = strChange.TrimStart(tmp);
-                                    strChange = strChange.TrimEnd(tmp);
+                                    strChange = strChange.TrimStart(quote);
+                                    strChange = strChange.TrimEnd(quote);
                                     strLine = strLine.Remove(findindex1, findindex2 + 1 - findindex1);
                                     strLine = strLine.Insert(findindex1, strChange);
                                 }
